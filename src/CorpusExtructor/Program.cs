@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace CorpusExtructor
+{
+    class Program
+    {
+        private static string basedir = @"D:\Discs\apps\zip\Top";
+        private static string targetdir = @"D:\Discs\apps\zip\CorperaP1";
+
+        private static Queue<string> q = new Queue<string>();
+
+        static void Main(string[] args)
+        {
+            if (!Directory.Exists(targetdir))
+            {
+                Directory.CreateDirectory(targetdir);
+            }
+
+            string[] dirarray = Directory.GetDirectories(basedir);
+            foreach (string dir in dirarray)
+            {
+                q.Enqueue(dir);
+            }
+
+            while (q.Count > 0)
+            {
+                analyze();
+            }
+        }
+
+        private static void analyze()
+        {
+            string dir = q.Dequeue();
+
+            string targetdir = dir.Replace(basedir, Program.targetdir);
+            if (!Directory.Exists(targetdir))
+            {
+                Directory.CreateDirectory(targetdir);
+            }
+            Console.WriteLine(dir.Split(new string[] { @"\Top\" }, StringSplitOptions.None)[1]);
+            string[] files = Directory.GetFiles(dir, "corpus.txt");
+            if (files.Length > 0)
+            {
+                File.Copy(dir + @"\corpus.txt", targetdir + @"\corpus.txt", true);
+
+                string[] dirarray = Directory.GetDirectories(dir);
+                foreach (string d in dirarray)
+                {
+                    q.Enqueue(d);
+                }
+            }
+            else
+            {
+                Directory.Delete(targetdir);
+            }
+        }
+    }
+}
