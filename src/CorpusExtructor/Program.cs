@@ -13,6 +13,12 @@ namespace CorpusExtructor
 
         static void Main(string[] args)
         {
+            if (args.Length == 2)
+            {
+                basedir = args[0];
+                targetdir = args[1];
+            }
+
             if (!Directory.Exists(targetdir))
             {
                 Directory.CreateDirectory(targetdir);
@@ -39,11 +45,11 @@ namespace CorpusExtructor
             {
                 Directory.CreateDirectory(targetdir);
             }
-            Console.WriteLine(dir.Split(new string[] { @"\Top\" }, StringSplitOptions.None)[1]);
+            Console.WriteLine(Path.GetRelativePath(basedir, dir));
             string[] files = Directory.GetFiles(dir, "corpus.txt");
             if (files.Length > 0)
             {
-                File.Copy(dir + @"\corpus.txt", targetdir + @"\corpus.txt", true);
+                File.Copy(Path.Combine(dir, "corpus.txt"), Path.Combine(targetdir, "corpus.txt"), true);
 
                 string[] dirarray = Directory.GetDirectories(dir);
                 foreach (string d in dirarray)
