@@ -40,7 +40,7 @@ namespace CorpusExtructor
         {
             string dir = q.Dequeue();
 
-            string targetdir = dir.Replace(basedir, Program.targetdir);
+            string targetdir = Path.Combine(Program.targetdir, Path.GetRelativePath(basedir, dir));
             if (!Directory.Exists(targetdir))
             {
                 Directory.CreateDirectory(targetdir);
@@ -59,7 +59,7 @@ namespace CorpusExtructor
             }
             else
             {
-                Directory.Delete(targetdir);
+                Directory.Delete(targetdir, true);
             }
         }
     }
